@@ -54,7 +54,7 @@ namespace CydaTia
                 
             }
         }
-        public void RestoreCounter() // restore saved counter if store_counter and the base counter is at zero
+        public void RestoreCounter() // keep the saved counter with store_counter (on its own day with daily_reset), else zero it
         {
             bool load_value = false;
             if (area.store_counter)
@@ -71,7 +71,7 @@ namespace CydaTia
                     load_value = true;
                 }
             }
-            if (load_value && this.area.counter > 0)
+            if (!load_value && this.area.counter > 0)
             {
                 this.area.counter = 0; // do not use reset()!!!
             }

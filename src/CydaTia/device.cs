@@ -5,15 +5,6 @@ using ToolKit;
 
 namespace CydaTia {
 	/// <summary>
-	/// Stored as an integer in dev_type and cast back when loading, so reordering or inserting
-	/// members changes the meaning of rows already saved.
-	/// </summary>
-	public enum device_type {
-		CydaTia_tcw122b,
-		CydaTia_tcw241,
-	}
-
-	/// <summary>
 	/// Base for the per-model device classes; from() picks the subclass by dev_type. An id of 0
 	/// means the device has not been stored yet.
 	/// </summary>
@@ -193,6 +184,22 @@ namespace CydaTia {
 					this.http_cmd_relay_off = "?a=" + this.admin_name + ":" + this.admin_pwd + "&rof=1&rof=2&rof=4&rof=8";
 					break;
 			}
+		}
+	}
+
+	public class tcw122b_device : sp_device {
+		public tcw122b_device () : base() {
+			this.set_type( device_type.CydaTia_tcw122b );
+		}
+		public tcw122b_device ( DataRow dr ) : base( dr ) {
+		}
+	}
+
+	public class tcw241_device : sp_device {
+		public tcw241_device () : base() {
+			this.set_type( device_type.CydaTia_tcw241 );
+		}
+		public tcw241_device ( DataRow dr ) : base( dr ) {
 		}
 	}
 }

@@ -30,9 +30,10 @@ namespace CydaTia
         }
         private void dlgWait_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closes reported as UserClosing are cancelled; other reasons, such as
+            // Closes reported as UserClosing are cancelled unless they carry a DialogResult (Mono
+            // reports setting DialogResult as UserClosing); other reasons, such as
             // WindowsShutDown, still close the form.
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && this.DialogResult == DialogResult.None)
             {
                 e.Cancel = true;
             }

@@ -388,10 +388,11 @@ namespace SnmpManager
             stop_required = true;
             try
             {
-                // Shutdown may throw on a UDP socket that is not connected; the finally block
-                // still closes the socket, which is what actually stops the receive.
+                // Shutdown throws on a UDP socket that is not connected; that is ignored and the
+                // finally block closes the socket, which is what actually stops the receive.
                 socket.Shutdown(SocketShutdown.Both);
             }
+            catch (SocketException) { }
             finally
             {
                 socket.Close();
