@@ -35,7 +35,11 @@ namespace CydaTia.Tests
         public AppFixture()
         {
             foreach (string f in new[] { ini, db })
-                if (File.Exists(f)) File.Move(f, f + ".testsave");
+            {
+                // a save left by a run that was killed is the original
+                if (File.Exists(f + ".testsave")) File.Delete(f);
+                else if (File.Exists(f)) File.Move(f, f + ".testsave");
+            }
             ui = new Thread(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -82,6 +86,7 @@ namespace CydaTia.Tests
         /// <summary>Runs f on the UI thread and gives back its result.</summary>
         public T Ui<T>(Func<T> f)
         {
+            if (Thread.CurrentThread == ui) return f();
             T result = default(T);
             Exception error = null;
             using (var done = new ManualResetEventSlim())
