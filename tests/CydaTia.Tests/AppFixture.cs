@@ -57,7 +57,7 @@ namespace CydaTia.Tests
         }
 
         /// <summary>The handles a shown form would have, so lists keep their selection.</summary>
-        static void CreateHandles(Control c)
+        public static void CreateHandles(Control c)
         {
             IntPtr h = c.Handle;
             foreach (Control child in c.Controls) CreateHandles(child);

@@ -56,6 +56,7 @@ namespace CydaTia.Tests
                 APP.monitors.Clear();
                 APP.flp_monitors.Controls.Clear();
                 APP.AddMonitors(true);
+                AppFixture.CreateHandles(APP.flp_monitors);
                 APP.RefreshLinks();
                 return areas.Select(a => APP.monitors.Single(m => m.area.id == a.id)).ToArray();
             });
