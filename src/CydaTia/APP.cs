@@ -49,7 +49,6 @@ namespace CydaTia
                 }
             }
             snmp_trap_port = ini.ReadValue("CydaTia", "trap_port", iniPath, "162").ToInt();
-            debug = ini.ReadValue("CydaTia", "debug", iniPath, "0") == "1";
         }
 
         public static List<sp_gate> GetGates(SQLiteConnection cn)
