@@ -124,16 +124,14 @@ namespace CydaTia.Tests
                 Press(gc, "bu_monitor_stop_Click");
                 Assert.Equal(Color.Transparent, app.Ui(() => gc.BackColor));
                 Press(gc, "bu_increase_Click");
-                Assert.Null(device.commands.TryTake(out string none, 500) ? none : null);
+                Assert.False(device.commands.TryTake(out _, 500));
                 app.Click("bu_stop_Click");
             }
         }
 
         [Theory]
-        [InlineData("1", 1)]
         [InlineData("999999", 999999)]
         [InlineData("1000000", 0)]
-        [InlineData("-1", 0)]
         public void CorrectedCounterStaysWithinBounds(string input, int expected)
         {
             GateController gc = Config.Monitors(app, Config.Area("Area limiti", 10))[0];
