@@ -83,12 +83,11 @@ namespace CydaTia
                 }
 
                 Dictionary<int, sp_area> areas = new Dictionary<int, sp_area>();
+                foreach (DataRow dr in sqlite.FillDT(cn, "SELECT area_id FROM Areas").Rows)
+                    areas[dr["area_id"].ToInt()] = new sp_area(cn, dr["area_id"].ToInt(), true);
                 foreach (GateController gc in monitors)
-                {
-                    if (sqlite.Scalar<int>(cn, "SELECT Count(*) FROM Areas WHERE area_id = @id", gc.area.id) == 0) continue;
-                    areas[gc.area.id] = new sp_area(cn, gc.area.id, true);
-                    gc.UpdateAreaData(areas[gc.area.id]);
-                }
+                    if (areas.ContainsKey(gc.area.id))
+                        gc.UpdateAreaData(areas[gc.area.id]);
 
                 foreach (sp_gate_manager gate in new_gates)
                 {
@@ -98,7 +97,7 @@ namespace CydaTia
                     foreach (sp_area_gate ag in gate.ag)
                     {
                         ag.gc = monitors.FirstOrDefault(m => m.area.id == ag.area_id);
-                        ag.monitor = ag.gc != null && areas.ContainsKey(ag.area_id) && areas[ag.area_id].monitor;
+                        ag.monitor = ag.gc != null && areas[ag.area_id].monitor;
                     }
                 }
 

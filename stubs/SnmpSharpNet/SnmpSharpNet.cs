@@ -152,9 +152,9 @@ namespace SnmpSharpNet
         }
 
         /// <summary>
-        /// Decodes the message header, then the PDU through DecodePdu. Returns the bytes read.
+        /// Decodes the message header, then the PDU through DecodePdu.
         /// </summary>
-        public int decode(byte[] buffer, int length)
+        public void decode(byte[] buffer, int length)
         {
             byte[] buf = new byte[length];
             Array.Copy(buffer, buf, length);
@@ -165,7 +165,6 @@ namespace SnmpSharpNet
             Community = r.Octets(clen);
             Pdu.Type = (PduType)r.Header(out int _);
             DecodePdu(r);
-            return r.pos;
         }
 
         internal abstract void DecodePdu(BerReader r);

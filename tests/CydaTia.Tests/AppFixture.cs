@@ -92,7 +92,7 @@ namespace CydaTia.Tests
             using (var done = new ManualResetEventSlim())
             {
                 work.Add(() => { try { result = f(); } catch (Exception ex) { error = ex; } done.Set(); });
-                done.Wait();
+                if (!done.Wait(60000)) throw new TimeoutException("the UI thread did not answer");
             }
             if (error != null) throw new Exception("on the UI thread: " + error.Message, error);
             return result;
