@@ -6,7 +6,8 @@ namespace CydaTia.Tests
 {
     /// <summary>
     /// The counting rules of counter_handler and sp_gate_manager: events go in through
-    /// counter_handler.add and are handled by manage_events, as the handler thread's loop does.
+    /// counter_handler.add and are handled by manage_events, as the handler thread's loop does (here
+    /// on the UI thread, which owns the log box that it writes to).
     /// </summary>
     [Collection("app")]
     public class CountingTests
@@ -14,15 +15,15 @@ namespace CydaTia.Tests
         readonly AppFixture app;
         public CountingTests(AppFixture app) { this.app = app; }
 
-        static void Events(string ip, DateTime time, params device_input[] inputs)
+        void Events(string ip, DateTime time, params device_input[] inputs)
         {
             foreach (device_input i in inputs)
                 APP.handler.add(new snmp_event(i, 0, time, new IPEndPoint(IPAddress.Parse(ip), 161)));
             main.stop_handler = false;
-            APP.handler.manage_events();
+            app.Ui(APP.handler.manage_events);
         }
 
-        static void Events(string ip, params device_input[] inputs) { Events(ip, DateTime.Now, inputs); }
+        void Events(string ip, params device_input[] inputs) { Events(ip, DateTime.Now, inputs); }
 
         const device_input IN = device_input.DigInput_1, OUT = device_input.DigInput_2;
 
