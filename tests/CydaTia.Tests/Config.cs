@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using ToolKit;
 
 namespace CydaTia.Tests
@@ -65,6 +66,18 @@ namespace CydaTia.Tests
         public static int FreePort()
         {
             using (var u = new UdpClient(0)) return ((IPEndPoint)u.Client.LocalEndPoint).Port;
+        }
+
+        public static string Log(AppFixture app) { return app.Ui(() => app.Get<TextBox>("TB_Logs").Text); }
+
+        /// <summary>Avvia on a free port set on the Settings tab; returns once the listener is bound.</summary>
+        public static int Listen(AppFixture app)
+        {
+            int port = FreePort();
+            app.Ui(() => app.Get<NumericUpDown>("NUD_port").Value = port);
+            app.Click("bu_listen_Click");
+            Xunit.Assert.True(app.Wait(() => Log(app).Contains("Monitor started! Listening data on port " + port)));
+            return port;
         }
 
         /// <summary>A real trap from Debian's snmptrap, sent from the loopback address from.</summary>

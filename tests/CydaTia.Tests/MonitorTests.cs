@@ -72,12 +72,7 @@ namespace CydaTia.Tests
             using (var cn = sqlite.NewCN()) return sqlite.Scalar<int>(cn, "SELECT area_last_counter FROM Areas WHERE area_id = @id", a.id);
         }
 
-        void Listen()
-        {
-            app.Ui(() => app.Get<NumericUpDown>("NUD_port").Value = Config.FreePort());
-            app.Click("bu_listen_Click");
-            Assert.True(app.Wait(() => APP.handler.is_running));
-        }
+        void Listen() { Config.Listen(app); }
 
         [Fact]
         public void MonitorButtonsChangeCountAndSwitchRelays()

@@ -12,16 +12,9 @@ namespace CydaTia.Tests
         readonly AppFixture app;
         public TrapTests(AppFixture app) { this.app = app; }
 
-        string Log() { return app.Ui(() => app.Get<TextBox>("TB_Logs").Text); }
+        string Log() { return Config.Log(app); }
 
-        int Listen()
-        {
-            int port = Config.FreePort();
-            app.Ui(() => app.Get<NumericUpDown>("NUD_port").Value = port);
-            app.Click("bu_listen_Click");
-            Assert.True(app.Wait(() => Log().Contains("Monitor started! Listening data on port " + port)));
-            return port;
-        }
+        int Listen() { return Config.Listen(app); }
 
         void Stop()
         {
