@@ -326,9 +326,16 @@ namespace CydaTia
 
         private void NewLine(params object[] text)
         {
-            // AppendText is called from the handler thread on a TextBox created elsewhere.
+            // From the handler thread the line is handed to the TextBox's own thread; BeginInvoke
+            // does not wait, so stop() can Join the handler from the UI thread.
             foreach (object ob in text)
-                tblogs.AppendText(string.Format("{0}: {1}{2}", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), ob, Environment.NewLine));
+            {
+                string line = string.Format("{0}: {1}{2}", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), ob, Environment.NewLine);
+                if (tblogs.InvokeRequired)
+                    tblogs.BeginInvoke(new Action<string>(tblogs.AppendText), line);
+                else
+                    tblogs.AppendText(line);
+            }
         }
     }
     #endregion

@@ -142,24 +142,32 @@ namespace SnmpManager
         #region TRAP Management
         void ThreadProc()
         {
-            // Invoke blocks until the UI thread runs this, so the Stop button is enabled before
-            // the socket exists; pressing Stop in that gap reaches socket before it is set.
+            // The socket is created here on the listener thread and closed by bu_stop_Click on the
+            // UI thread; closing it is what unblocks ReceiveFrom, since stop_required is only
+            // checked between datagrams.
+            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            // Invoke blocks until the UI thread runs this, so the Stop button is enabled only once
+            // the socket exists.
             Invoke(new Action(() =>
             {
                 bu_stop.Enabled = true;
             }));
 
-            // The socket is created here on the listener thread and closed by bu_stop_Click on the
-            // UI thread; closing it is what unblocks ReceiveFrom, since stop_required is only
-            // checked between datagrams.
-            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             int port = APP.snmp_trap_port;
             EndPoint ep = new IPEndPoint(IPAddress.Any, port);
-            // Bind throws if another process already holds the port; the exception is not caught
-            // here, so the listener thread ends and bu_listen stays disabled.
-            socket.Bind(ep);
-            // Disable timeout processing. Just block until packet is received
-            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 0);
+            // Bind throws if another process already holds the port (or Stop closed the socket);
+            // the exception is logged, the listener thread ends and bu_listen stays disabled.
+            try
+            {
+                socket.Bind(ep);
+                // Disable timeout processing. Just block until packet is received
+                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 0);
+            }
+            catch (Exception ex)
+            {
+                NewLine("Exception " + ex.Message);
+                return;
+            }
             bool run = true;
             int inlen = -1;
             NewLine("Monitor started! Listening data on port " + port.ToString());
@@ -185,7 +193,7 @@ namespace SnmpManager
                     }
                     catch (Exception ex)
                     {
-                        NewLine("Exception {0}", ex.Message);
+                        NewLine("Exception " + ex.Message);
                         inlen = -1;
                     }
 
@@ -193,15 +201,19 @@ namespace SnmpManager
                     // decoding, and 0 is only logged.
                     if (inlen > 0)
                     {
-                        // check protocol version
-                        int ver = SnmpPacket.GetProtocolVersion(indata, inlen);
+                        // check protocol version; a datagram that does not decode is logged and
+                        // skipped
+                        int ver;
+                        try { ver = SnmpPacket.GetProtocolVersion(indata, inlen); }
+                        catch (Exception ex) { NewLine(peer.ToString() + ": " + "Packet ignored, " + ex.Message); continue; }
                         // Any version other than SNMPv1 falls through to the v2 branch, so a v3
-                        // packet is also decoded as SnmpV2Packet.
+                        // packet is also decoded as SnmpV2Packet, which fails and is skipped.
                         if (ver == (int)SnmpVersion.Ver1)
                         {
                             // Parse SNMP Version 1 TRAP packet
                             var pkt = new SnmpV1TrapPacket();
-                            pkt.decode(indata, inlen);
+                            try { pkt.decode(indata, inlen); }
+                            catch (Exception ex) { NewLine(peer.ToString() + ": " + "Packet V1 ignored, " + ex.Message); continue; }
                             // The sender must match an enabled device on both its IP address and
                             // its community string; anything else is dropped before its variable
                             // bindings are read.
@@ -220,10 +232,9 @@ namespace SnmpManager
                                     // int.Parse throws on a non-numeric value, and nothing in this
                                     // loop catches it, so such a value ends the listener thread.
                                     int value = int.Parse(item.Value.ToString());
-                                    // v1 traps take their event time from the PDU timestamp
-                                    // treated as Unix seconds, while v2 traps below use the local
-                                    // clock at arrival.
-                                    DateTime time = UnixTimeStampToDateTime(pkt.Pdu.TimeStamp);
+                                    // Like v2 traps below, v1 traps use the local clock at
+                                    // arrival: the PDU timestamp is the agent's uptime.
+                                    DateTime time = DateTime.Now;
                                     // Only a value of 0 produces a counting event; non-zero values
                                     // are read but neither logged nor counted.
                                     if (value == 0)
@@ -239,7 +250,8 @@ namespace SnmpManager
                         {
                             // Parse SNMP Version 2 TRAP packet
                             SnmpV2Packet pkt = new SnmpV2Packet();
-                            pkt.decode(indata, inlen);
+                            try { pkt.decode(indata, inlen); }
+                            catch (Exception ex) { NewLine(peer.ToString() + ": " + "Packet V2 ignored, " + ex.Message); continue; }
                             if (!IsKnownSender(scn, (IPEndPoint)peer, pkt.Community.ToString()))
                             {
                                 NewLine(peer.ToString() + ": " + "Packet V2 ignored, unknown device or community");
@@ -322,12 +334,12 @@ namespace SnmpManager
         /// <summary>
         /// This waits one second and then presses the Listen button in code, so the trap listener
         /// starts without user action. It is called from a background thread that Form1_Load
-        /// starts.
+        /// starts; the click itself runs on the UI thread.
         /// </summary>
         private void auto_start()
         {
             Thread.Sleep(1000);
-            bu_listen.PerformClick();
+            Invoke(new Action(bu_listen.PerformClick));
         }
 
         #region Configuration Form

@@ -85,7 +85,7 @@ namespace CydaTia.Tests
         {
             string target = "127.0.0.1:" + port;
             string args = version == 1
-                ? $"-v 1 -c {community} --clientaddr={from} {target} 1.3.6.1.4.1.38783 {from} 6 1 {DateTimeOffset.UtcNow.ToUnixTimeSeconds()} {oid} i {value}"
+                ? $"-v 1 -c {community} --clientaddr={from} {target} 1.3.6.1.4.1.38783 {from} 6 1 '' {oid} i {value}"
                 : $"-v 2c -c {community} --clientaddr={from} {target} '' 1.3.6.1.4.1.38783.0.1 {oid} i {value}";
             var psi = new ProcessStartInfo("snmptrap", args) { UseShellExecute = false, RedirectStandardError = true };
             psi.EnvironmentVariables["MIBS"] = "";

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using ToolKit;
 using Xunit;
@@ -32,6 +33,18 @@ namespace CydaTia.Tests
             sp_area area = Config.Area("Area trap", 10, (gate, false));
             GateController gc = Config.Monitors(app, area)[0];
 
+            // a port held by another program: logged, and Interrompi resets
+            using (var busy = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                busy.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                busy.Bind(new IPEndPoint(IPAddress.Any, 0));
+                int busy_port = ((IPEndPoint)busy.LocalEndPoint).Port;
+                app.Ui(() => app.Get<NumericUpDown>("NUD_port").Value = busy_port);
+                app.Click("bu_listen_Click");
+                Assert.True(app.Wait(() => Log().Contains("Exception Address already in use")), Log());
+            }
+            Stop();
+
             // Interrompi with nothing received, then Avvia again on a new port
             Listen();
             Stop();
@@ -51,7 +64,7 @@ namespace CydaTia.Tests
             Assert.True(app.Wait(() => gc.counter == 1));
             Assert.Contains("127.0.0.8:", Log());
             Assert.Contains("Packet V2 DigInput_1, value = 0", Log());
-            Config.Trap(1, "127.0.0.8", port);
+            Config.Trap(1, "127.0.0.8", port);   // the agent's uptime, not the date
             Assert.True(app.Wait(() => gc.counter == 2));
             Assert.Contains("Packet V1 DigInput_1, value = 0", Log());
             Stop();
@@ -76,6 +89,11 @@ namespace CydaTia.Tests
             Config.Trap(2, "127.0.0.10", port, oid: "1.3.6.1.4.1.38783.3.9.0", community: "secret");
             Config.Trap(2, "127.0.0.10", port, value: 1, community: "secret");
             Config.Trap(2, "127.0.0.10", port, oid: "1.3.6.1.4.1.38783.3.2.0", community: "secret");  // mapped, but DigInput_2 is not linked
+            // not SNMP, a v1 header with no PDU, a v3 header: logged, and the listener goes on
+            using (var u = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.10"), 0)))
+                foreach (byte[] bad in new[] { new byte[] { 1, 2, 3 }, new byte[] { 0x30, 3, 2, 1, 0 }, new byte[] { 0x30, 3, 2, 1, 3 } })
+                    u.Send(bad, bad.Length, "127.0.0.1", port);
+            Assert.True(app.Wait(() => Log().Contains(": Packet ignored, ")), Log());
             Config.Trap(2, "127.0.0.10", port, community: "secret");
             Assert.True(app.Wait(() => gc.counter == 1));
             System.Threading.Thread.Sleep(1200);
