@@ -228,7 +228,7 @@ namespace SnmpManager
                                 // other binding in the same trap is skipped silently.
                                 if (main.d_snmp_events.ContainsKey(item.Oid.ToString()))
                                 {
-                                    device_input inpf = main.d_snmp_events[item.Oid.ToString()];
+                                    device_input sensor = main.d_snmp_events[item.Oid.ToString()];
                                     // int.Parse throws on a non-numeric value, and nothing in this
                                     // loop catches it, so such a value ends the listener thread.
                                     int value = int.Parse(item.Value.ToString());
@@ -239,8 +239,8 @@ namespace SnmpManager
                                     // are read but neither logged nor counted.
                                     if (value == 0)
                                     {
-                                        NewLine(peer.ToString() + ": " + "Packet V1 " + inpf + ", value = " + value);
-                                        snmp_event evt = new snmp_event(inpf, value, time, (IPEndPoint)peer);
+                                        NewLine(peer.ToString() + ": " + "Packet V1 " + sensor + ", value = " + value);
+                                        snmp_event evt = new snmp_event(sensor, value, time, (IPEndPoint)peer);
                                         APP.handler.add(evt);
                                     }
                                 }
@@ -273,13 +273,13 @@ namespace SnmpManager
                                     Console.WriteLine(item.Oid.ToString());
                                     if (main.d_snmp_events.ContainsKey(item.Oid.ToString()))
                                     {
-                                        device_input inpf = main.d_snmp_events[item.Oid.ToString()];
+                                        device_input sensor = main.d_snmp_events[item.Oid.ToString()];
                                         int value = int.Parse(item.Value.ToString());
                                         DateTime time = DateTime.Now;
                                         if (value == 0)
                                         {
-                                            NewLine(peer.ToString() + ": " + "Packet V2 " + inpf + ", value = " + value);
-                                            snmp_event evt = new snmp_event(inpf, value, time, (IPEndPoint)peer);
+                                            NewLine(peer.ToString() + ": " + "Packet V2 " + sensor + ", value = " + value);
+                                            snmp_event evt = new snmp_event(sensor, value, time, (IPEndPoint)peer);
                                             APP.handler.add(evt);
                                         }
                                     }
@@ -751,8 +751,8 @@ namespace SnmpManager
 
             if (lv_devices.SelectedItems.Count == 1)
             {
-                int id_varco = int.Parse(lv_devices.SelectedItems[0].Name);
-                popola_pa_device_sel(id_varco);
+                int id_dev = int.Parse(lv_devices.SelectedItems[0].Name);
+                popola_pa_device_sel(id_dev);
             }
             else
             {
@@ -838,21 +838,21 @@ namespace SnmpManager
             DataTable dt_inputs = sqlite.FillDT(cn,
                 "SELECT i.* FROM Inputs i INNER JOIN Devices d ON i.in_dev_id = d.dev_id WHERE d.dev_state = 1");
 
-            List<sp_input> ainpfl = new List<sp_input>();
+            List<sp_input> inputs = new List<sp_input>();
             foreach (DataRow dr_i in dt_inputs.Rows)
             {
-                sp_input inpfl = new sp_input(
+                sp_input input = new sp_input(
                     dr_i["in_id"].ToInt(),
                     dr_i["in_gate_id"].ToInt(),
                     devices.First(x => x.id == dr_i["in_dev_id"].ToInt()),
                     (direction)(short)(int)dr_i["in_direction"],
                     (device_input)dr_i["in_sensor"]);
-                ainpfl.Add(inpfl);
+                inputs.Add(input);
             }
 
             // This query is deferred and evaluated again for each combo. Inputs with gate_id 0 are
             // the free ones offered for assignment.
-            var ainpflnull = ainpfl.AsEnumerable().Where(x => x.gate_id == 0);
+            var free_inputs = inputs.AsEnumerable().Where(x => x.gate_id == 0);
 
             pa_combo_in.Visible = gate.dir.HasFlag(direction.entry);
             if (gate.dir.HasFlag(direction.entry))
@@ -862,14 +862,14 @@ namespace SnmpManager
                 common.AddComboElement(cb_combo_in, "Non assegnato", 0);
                 // Only the first input bound to this gate for the given direction is shown; any
                 // further ones are not listed.
-                var vRIn = ainpfl.FirstOrDefault(x => x.gate_id == gate.id && x.dir == direction.entry);
-                if (vRIn != null)
+                var linked_in = inputs.FirstOrDefault(x => x.gate_id == gate.id && x.dir == direction.entry);
+                if (linked_in != null)
                 {
-                    string txt = vRIn.sensor.ToString() + " su " + vRIn.dev.name;
-                    common.AddComboElement(cb_combo_in, txt, vRIn.id);
-                    ID_in = vRIn.id;
+                    string txt = linked_in.sensor.ToString() + " su " + linked_in.dev.name;
+                    common.AddComboElement(cb_combo_in, txt, linked_in.id);
+                    ID_in = linked_in.id;
                 }
-                foreach (var item in ainpflnull)
+                foreach (var item in free_inputs)
                 {
                     string txt = item.sensor.ToString() + " su " + item.dev.name;
                     common.AddComboElement(cb_combo_in, txt, item.id);
@@ -885,14 +885,14 @@ namespace SnmpManager
                 common.Clear(cb_combo_out);
                 int ID_out = 0;
                 common.AddComboElement(cb_combo_out, "Non assegnato", 0);
-                var vROut = ainpfl.FirstOrDefault(x => x.gate_id == gate.id && x.dir == direction.exit);
-                if (vROut != null)
+                var linked_out = inputs.FirstOrDefault(x => x.gate_id == gate.id && x.dir == direction.exit);
+                if (linked_out != null)
                 {
-                    string txt = vROut.sensor.ToString() + " su " + vROut.dev.name;
-                    common.AddComboElement(cb_combo_out, txt, vROut.id);
-                    ID_out = vROut.id;
+                    string txt = linked_out.sensor.ToString() + " su " + linked_out.dev.name;
+                    common.AddComboElement(cb_combo_out, txt, linked_out.id);
+                    ID_out = linked_out.id;
                 }
-                foreach (var item in ainpflnull)
+                foreach (var item in free_inputs)
                 {
                     string txt = item.sensor.ToString() + " su " + item.dev.name;
                     common.AddComboElement(cb_combo_out, txt, item.id);
@@ -918,17 +918,17 @@ namespace SnmpManager
             direction dir = cb == cb_combo_in ? direction.entry : direction.exit;
             // The cast assumes the combo values are ints, as AddComboElement is given them in
             // popola_gate_combo.
-            int id_inf_sel = (int)cb.SelectedValue;
+            int id_input_sel = (int)cb.SelectedValue;
 
             using (SQLiteConnection scn = ToolKit.sqlite.NewCN())
             {
                 string sql = "UPDATE Inputs SET in_gate_id = 0, in_direction = 0 WHERE in_gate_id = @gate AND in_direction = @dir";
                 sqlite.Execute(scn, sql, gate.id, (int)dir);
 
-                if (id_inf_sel > 0)
+                if (id_input_sel > 0)
                 {
                     sql = "UPDATE Inputs SET in_gate_id = @gate, in_direction = @dir WHERE in_id = @id";
-                    sqlite.Execute(scn, sql, gate.id, (int)dir, id_inf_sel);
+                    sqlite.Execute(scn, sql, gate.id, (int)dir, id_input_sel);
                 }
 
                 APP.force_update_combos = true;
