@@ -788,7 +788,7 @@ namespace SnmpManager
             lv_gates.Size = new Size(326, 562);
             lv_gates.TabIndex = 0;
             lv_gates.UseCompatibleStateImageBehavior = false;
-            lv_gates.SelectedIndexChanged += new System.EventHandler(lv_varchi_SelectedIndexChanged);
+            lv_gates.SelectedIndexChanged += new System.EventHandler(lv_gates_SelectedIndexChanged);
             // 
             // tp_areas
             // 
@@ -1191,7 +1191,7 @@ namespace SnmpManager
             Name = "FMain";
             Text = "lanneVex CydaTia Management Software";
             FormClosing += new FormClosingEventHandler(FMain_FormClosing);
-            Load += new System.EventHandler(Form1_Load);
+            Load += new System.EventHandler(FMain_Load);
             tc_main.ResumeLayout(false);
             tp_count.ResumeLayout(false);
             pa_counter.ResumeLayout(false);

@@ -32,7 +32,7 @@ namespace SnmpManager
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FMain_Load(object sender, EventArgs e)
         {
             CydaTia.main.startup();
             this.Icon = APP.icon;
@@ -333,7 +333,7 @@ namespace SnmpManager
 
         /// <summary>
         /// This waits one second and then presses the Listen button in code, so the trap listener
-        /// starts without user action. It is called from a background thread that Form1_Load
+        /// starts without user action. It is called from a background thread that FMain_Load
         /// starts; the click itself runs on the UI thread.
         /// </summary>
         private void auto_start()
@@ -531,7 +531,7 @@ namespace SnmpManager
             }
         }
 
-        private void lv_varchi_SelectedIndexChanged(object sender, EventArgs e)
+        private void lv_gates_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (lv_gates.SelectedItems.Count == 1)
             {
@@ -809,7 +809,7 @@ namespace SnmpManager
         {
             if (tc_main.SelectedTab.Name == tp_areas.Name)
             {
-                prepare_aera_tab();
+                prepare_area_tab();
             }
         }
 
@@ -1043,10 +1043,10 @@ namespace SnmpManager
 
         private void bu_area_undo_Click(object sender, EventArgs e)
         {
-            prepare_aera_tab();
+            prepare_area_tab();
         }
 
-        private void prepare_aera_tab()
+        private void prepare_area_tab()
         {
             lv_areas.Enabled = true;
             flp_areas.Enabled = true;

@@ -53,7 +53,7 @@ namespace CydaTia.Tests
             }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Ui(() => { form = new FMain(); Call("Form1_Load", null, EventArgs.Empty); CreateHandles(form); });
+            Ui(() => { form = new FMain(); Call("FMain_Load", null, EventArgs.Empty); CreateHandles(form); });
         }
 
         /// <summary>The handles a shown form would have, so lists keep their selection.</summary>
