@@ -94,7 +94,7 @@ namespace CydaTia
                     gate.sensor_in = new_links.FirstOrDefault(l => l.gate_id == gate.id && l.dir == direction.entry);
                     gate.sensor_out = new_links.FirstOrDefault(l => l.gate_id == gate.id && l.dir == direction.exit);
                     gate.load_linked_areas(cn);
-                    foreach (sp_area_gate ag in gate.ag)
+                    foreach (sp_area_gate ag in gate.linked_areas)
                     {
                         ag.gc = monitors.FirstOrDefault(m => m.area.id == ag.area_id);
                         ag.monitor = ag.gc != null && areas[ag.area_id].monitor;

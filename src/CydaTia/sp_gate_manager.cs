@@ -14,12 +14,12 @@ namespace CydaTia
 		public sp_input sensor_in;
 		public sp_input sensor_out;
 		public List<snmp_event> events;
-		public List<sp_area_gate> ag; // lets call it "linked areas"
+		public List<sp_area_gate> linked_areas;
 
 		public sp_gate_manager (): base()
 		{
 			this.events = new List<snmp_event>();
-			this.ag = new List<sp_area_gate>();
+			this.linked_areas = new List<sp_area_gate>();
 		}
 
 		/// <summary>
@@ -28,7 +28,7 @@ namespace CydaTia
 		public sp_gate_manager ( sp_gate gate)
 		{
 			events = new List<snmp_event>();
-			ag = new List<sp_area_gate>();
+			linked_areas = new List<sp_area_gate>();
 
 			this.id = gate.id;
 			this.dir = gate.dir;
@@ -39,10 +39,10 @@ namespace CydaTia
 		/// Rebuilds the list on every call; with id 0 it stays empty.
 		/// </summary>
 		public void load_linked_areas( SQLiteConnection cn ) {
-			ag = new List<sp_area_gate>();
+			linked_areas = new List<sp_area_gate>();
 			if ( id > 0 ) {
 				foreach ( DataRow dr in sqlite.FillDT( cn, "SELECT * FROM Area_Gates ag INNER JOIN Gates g ON ag.ag_gate_id = g.gate_id WHERE ag.ag_gate_id = @id", id ).Rows ) {
-					ag.Add( new sp_area_gate( dr ) );
+					linked_areas.Add( new sp_area_gate( dr ) );
 				}
 			}
 		}
@@ -129,7 +129,7 @@ namespace CydaTia
 		/// </summary>
 		private void IncreaseCounters(int increment = 1)
 		{
-			foreach ( sp_area_gate this_ag in this.ag ) {
+			foreach ( sp_area_gate this_ag in this.linked_areas ) {
 				if ( this_ag.monitor && this_ag.gc.started ) {
 					int step = increment;
 					if ( this_ag.reverse )
