@@ -89,14 +89,14 @@ namespace CydaTia
             // adopts it.
             if (id == 0)
             {
-                id = (int)sqlite.Execute_ReturnInsert(cn,
+                id = sqlite.Execute_ReturnInsert(cn,
                         @"INSERT INTO Inputs (in_dev_id, in_gate_id, in_direction) VALUES (@dev_id, @gate_id, @dir)"
-                        , dev.id, gate_id, (int)(short)dir);
+                        , dev.id, gate_id, dir);
             }
             else
             {
                 sqlite.Execute(cn, @"UPDATE Inputs SET in_dev_id = @dev_id, in_gate_id = @gate_id, in_direction = @dir WHERE in_id = @id"
-                    , dev.id, gate_id, (int)(short)dir, id);
+                    , dev.id, gate_id, dir, id);
 
                 // Only updates and deletes raise the refresh flag; a fresh insert does not.
                 APP.force_update_combos = true;
@@ -236,13 +236,10 @@ namespace CydaTia
 
         public bool add(snmp_event e)
         {
-            int ec = 0;
-
-
             device_input[] sensors_input = { device_input.DigInput_1, device_input.DigInput_2, device_input.DigInput_3, device_input.DigInput_4 };
             // Only value 0 on one of the four digital inputs is accepted. Everything else returns
             // false and is not queued.
-            if (e.value == ec && sensors_input.Contains(e.type))
+            if (e.value == 0 && sensors_input.Contains(e.type))
             {
                 e.id = id;
                 queue.Enqueue(e);

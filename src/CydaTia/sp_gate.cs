@@ -37,13 +37,12 @@ namespace CydaTia {
 			}
 			bool ret = sqlite.Execute( cn, "UPDATE Gates SET gate_name = @gate_name, gate_direction = @gate_direction, gate_decay = @gate_decay WHERE gate_id = @gate_id", this.name, this.dir, this.decay, this.id );
 
-			// Removing a direction from dir unlinks inputs attached with it. Here in_direction 1
-			// is used for entry and 2 for exit.
+			// Removing a direction from dir unlinks inputs attached with it.
 			if ( ( this.dir & direction.entry ) != direction.entry ) {
-				sqlite.Execute( cn, "UPDATE Inputs SET in_gate_id = 0, in_direction = 0 WHERE in_gate_id = @gate_id AND in_direction = @dir_in", this.id, 1 );
+				sqlite.Execute( cn, "UPDATE Inputs SET in_gate_id = 0, in_direction = 0 WHERE in_gate_id = @gate_id AND in_direction = @dir_in", this.id, direction.entry );
 			}
 			if ( ( this.dir & direction.exit ) != direction.exit ) {
-				sqlite.Execute( cn, "UPDATE Inputs SET in_gate_id = 0, in_direction = 0 WHERE in_gate_id = @gate_id AND in_direction = @dir_out", this.id, 2 );
+				sqlite.Execute( cn, "UPDATE Inputs SET in_gate_id = 0, in_direction = 0 WHERE in_gate_id = @gate_id AND in_direction = @dir_out", this.id, direction.exit );
 			}
 
 			APP.force_update_combos = true;

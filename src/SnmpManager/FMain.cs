@@ -845,7 +845,7 @@ namespace SnmpManager
                     dr_i["in_id"].ToInt(),
                     dr_i["in_gate_id"].ToInt(),
                     devices.First(x => x.id == dr_i["in_dev_id"].ToInt()),
-                    (direction)(short)(int)dr_i["in_direction"],
+                    (direction)(int)dr_i["in_direction"],
                     (device_input)dr_i["in_sensor"]);
                 inputs.Add(input);
             }
@@ -923,12 +923,12 @@ namespace SnmpManager
             using (SQLiteConnection scn = ToolKit.sqlite.NewCN())
             {
                 string sql = "UPDATE Inputs SET in_gate_id = 0, in_direction = 0 WHERE in_gate_id = @gate AND in_direction = @dir";
-                sqlite.Execute(scn, sql, gate.id, (int)dir);
+                sqlite.Execute(scn, sql, gate.id, dir);
 
                 if (id_input_sel > 0)
                 {
                     sql = "UPDATE Inputs SET in_gate_id = @gate, in_direction = @dir WHERE in_id = @id";
-                    sqlite.Execute(scn, sql, gate.id, (int)dir, id_input_sel);
+                    sqlite.Execute(scn, sql, gate.id, dir, id_input_sel);
                 }
 
                 APP.force_update_combos = true;
@@ -1030,7 +1030,7 @@ namespace SnmpManager
             {
                 sp_area area = (sp_area)pa_area_selected.Tag;
                 area.name = tb_area_name.Text.Trim();
-                area.monitor = cb_area_monitor.Checked; ;
+                area.monitor = cb_area_monitor.Checked;
                 area.daily_reset = cb_area_daily_reset.Checked;
                 area.autostart = cb_area_startup_auto.Checked;
                 area.store_counter = cb_area_store_counter.Checked;

@@ -70,7 +70,7 @@ namespace CydaTia.Controls
                 text = "nessuna direzione";
             }
 
-            La_GateDir.Text = text; ;
+            La_GateDir.Text = text;
 
         }
         private void bu_areagate_delete_Click(object sender, EventArgs e)
